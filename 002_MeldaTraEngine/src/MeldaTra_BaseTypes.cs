@@ -11,6 +11,74 @@ namespace MeldaTraEngine
 		{
 			return (UInt32)(*(Int32*)s) & 0x00ffffff;
 		}
+		public unsafe static BaseTypes.Channel Channel_FromEngine(ChListFormat.TChannelInfoStruct* ch)
+		{
+			BaseTypes.Channel ret = new BaseTypes.Channel();
+			ret.m_TunerType = (BaseTypes.ETunerTypes)ch->TunerType;
+			ret.m_Frequency = ch->Frequency;
+			ret.m_IsVertPol = ch->IsVertPol;
+			ret.m_SymbolRate = ch->SymbolRate;
+			ret.m_Url = new string(ch->Url);
+			ret.m_S2Ext.MultiInputStreamIDCtl = ch->MultiInputStreamIDCtl;
+			ret.m_S2Ext.MultiInputStreamID = ch->MultiInputStreamID;
+			return ret;
+		}
+	}
+}
+
+namespace BaseTypes
+{
+	public enum ETunerTypes
+	{
+		Satellite,
+		Terrestrial,
+		Network,
+		Stream
+	}
+	// the same numbers as the engine's ChListFormat.ELetterBox.Values
+	public enum ELetterBox
+	{
+	}
+	// the same numbers as the engine's ChListFormat.E3DFormat.Values
+	public enum E3DFormat
+	{
+	}
+	public struct S2Ext
+	{
+		public bool MultiInputStreamIDCtl;
+		public int MultiInputStreamID;
+	}
+	public class TransponderInfo
+	{
+		public int m_Frequency;
+		public int m_SymbolRate;
+		public bool m_IsVertPol;
+		public S2Ext m_S2Ext;
+		public string m_ChName;
+		public string m_Url;
+	}
+	public class Channel
+	{
+		public ETunerTypes m_TunerType;
+		public int m_Frequency;
+		public bool m_IsVertPol;
+		public int m_SymbolRate;
+		public string m_Url;
+		public S2Ext m_S2Ext;
+	}
+	public struct DeviceID
+	{
+		public int m_ID;
+		public static DeviceID Empty()
+		{
+			return new DeviceID();
+		}
+	}
+	public class NewEpgEventParams
+	{
+	}
+	public class EpgEvent
+	{
 	}
 }
 

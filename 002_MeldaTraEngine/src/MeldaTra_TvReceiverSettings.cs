@@ -139,6 +139,26 @@ namespace MeldaTraEngine
 		{
 			return GetSignalState(devid, (CGraph)null);
 		}
+		public unsafe static CSignalInfo GetSignalState(BaseTypes.DeviceID devid, CGraph graph)
+		{
+			ChListFormat.TSignalInfoStruct s;
+			Module1.Device_GetSignalState(devid.m_ID, (graph == null) ? -1L : graph.GetID(), &s);
+			CSignalInfo ret = new CSignalInfo();
+			ret.m_LevelPercent = s.LevelPercent;
+			ret.m_LevelMDecibel = s.LevelMDecibel;
+			ret.m_bLevelMDecibelPresent = s.bLevelMDecibelPresent;
+			ret.m_Quality = s.Quality;
+			ret.m_bSignalLocked = s.bSignalLocked;
+			ret.m_bSignalPresent = s.bSignalPresent;
+			ret.m_bErrorMessagePresent = s.bErrorMessagePresent;
+			ret.m_TrafficCounter = s.TrafficCounter;
+			ret.m_NetworkStatus = (CSignalInfo.ENetworkConnectionStatus)s.NetworkStatus;
+			ret.m_DroppedTraffic = s.DroppedTraffic;
+			ret.m_TrafficSpeedCurrent = s.TrafficSpeedCurrent;
+			ret.m_TrafficSpeedMiddle = s.TrafficSpeedMiddle;
+			ret.m_Peers = s.Peers;
+			return ret;
+		}
 
 		public class CUsalsSettings
 		{
@@ -151,7 +171,18 @@ namespace MeldaTraEngine
 	}
 	#endregion
 
+	public enum ERegistrationState
+	{
+	}
+	public enum ELicenceType
+	{
+	}
+
 	#region Class Modules
+	public enum EModuleClass
+	{
+		None
+	}
 	public class CModuleID
 	{
 		// Name of module (DLL without .ax / .dll extention)

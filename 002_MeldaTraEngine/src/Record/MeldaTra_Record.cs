@@ -47,6 +47,9 @@ namespace MeldaTraEngine.Record
 			return (m_ID == id.m_ID) ? true : false;
 		}
 	}
+	public enum ERecordFormat
+	{
+	}
 	public class CRecordSettings
 	{
 		public struct CTranscoderParams
