@@ -70,6 +70,7 @@ namespace MeldaTraEngine
 		{
 			if (disposing)
 			{
+				DestroyEnvironment();
 				if (m_pBuffer != null)
 				{
 					Module1.delete(m_pBuffer);
