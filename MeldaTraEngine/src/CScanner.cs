@@ -23,7 +23,7 @@ namespace MeldaTraEngine
 			if (m_pBuffer != null)
 			{
 				Module1.delete(m_pBuffer);
-				m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer*)0;
+				m_pBuffer = null;
 				m_BufferSize = 0;
 			}
 		}
@@ -51,7 +51,7 @@ namespace MeldaTraEngine
 			if (m_pBuffer != null)
 			{
 				Module1.delete(m_pBuffer);
-				m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer*)0;
+				m_pBuffer = null;
 				m_BufferSize = 0;
 			}
 		}
@@ -74,7 +74,7 @@ namespace MeldaTraEngine
 				if (m_pBuffer != null)
 				{
 					Module1.delete(m_pBuffer);
-					m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer*)0;
+					m_pBuffer = null;
 					m_BufferSize = 0;
 				}
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using ChFormat;
-using MeldaTraEngine;
 
 namespace MeldaTraEngine
 {
@@ -9,7 +8,7 @@ namespace MeldaTraEngine
 	{
 		public unsafe static uint GetLngIdValue(System.SByte* s)
 		{
-			return (UInt32)(*(Int32*)s) & 0x00ffffff;
+			return *(UInt32*)s & 0x00ffffff;
 		}
 		public unsafe static BaseTypes.Channel Channel_FromEngine(ChListFormat.TChannelInfoStruct* ch)
 		{
@@ -88,9 +87,9 @@ namespace ChFormat
     {
         private static System.String GetChannelsFileName(System.String path)
         {
-            if (path.Length > 0x4)
+            if (path.Length > 4)
             {
-                if (path.Substring(path.Length - 0x4).ToLower() == ".dat" || path.Substring(path.Length - 0x4).ToLower() == ".cdt")
+                if (path.Substring(path.Length - 4).ToLower() == ".dat" || path.Substring(path.Length - 4).ToLower() == ".cdt")
                 {
                     return path;
                 }
@@ -108,9 +107,8 @@ namespace ChFormat
             public unsafe MyMemStream(int size)
             {
                 this.m_Size = size;
-                void* ptr = Module1.@new((ulong)size);
-                this.m_pBuffer = (Byte*)ptr;
-                m_pStream = new System.IO.UnmanagedMemoryStream(this.m_pBuffer, (long)size, (long)size, System.IO.FileAccess.ReadWrite);
+                this.m_pBuffer = (Byte*)Module1.@new((ulong)size);
+                m_pStream = new System.IO.UnmanagedMemoryStream(this.m_pBuffer, size, size, System.IO.FileAccess.ReadWrite);
             }
 
             public void Dispose()
@@ -133,7 +131,7 @@ namespace ChFormat
                         this.m_pStream.Dispose();
                     }
                     Module1.delete(this.m_pBuffer);
-                    this.m_pBuffer = (Byte*)0;
+                    this.m_pBuffer = null;
                 }
             }
         }

@@ -14,11 +14,7 @@ namespace MeldaTraEngine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool Compare(CDsFilterID c)
 		{
-			if (c.m_IDLo == this.m_IDLo && c.m_IDHi == this.m_IDHi)
-			{
-				return true;
-			}
-			return false;
+			return c.m_IDLo == this.m_IDLo && c.m_IDHi == this.m_IDHi;
 		}
 	}
 	#endregion
@@ -61,22 +57,22 @@ namespace MeldaTraEngine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Equals(CGraph obj)
 		{
-			return (obj.m_ID == m_ID) ? true : false;
+			return obj.m_ID == m_ID;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsSame(CGraph obj)
 		{
-			return (obj.m_ID == m_ID) ? true : false;
+			return obj.m_ID == m_ID;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsCurrent()
 		{
-			return (m_ID == 0) ? true : false;
+			return m_ID == 0;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsInvalid()
 		{
-			return (m_ID == -1) ? true : false;
+			return m_ID == -1;
 		}
 		public CVideoWindow GetVideoWindow()
 		{

@@ -137,7 +137,7 @@ namespace MeldaTraEngine
 		}
 		public static CSignalInfo GetSignalState(BaseTypes.DeviceID devid)
 		{
-			return GetSignalState(devid, (CGraph)null);
+			return GetSignalState(devid, null);
 		}
 		public unsafe static CSignalInfo GetSignalState(BaseTypes.DeviceID devid, CGraph graph)
 		{
@@ -187,17 +187,17 @@ namespace MeldaTraEngine
 	{
 		// Name of module (DLL without .ax / .dll extention)
 		public string m_ID;
-		public MeldaTraEngine.EModuleClass m_Type;
+		public EModuleClass m_Type;
 
 		public CModuleID()
 		{
 			m_ID = null;
-			m_Type = MeldaTraEngine.EModuleClass.None;
+			m_Type = EModuleClass.None;
 		}
 	}
 	public class CModuleInfo
 	{
-		public MeldaTraEngine.EModuleClass m_Type;
+		public EModuleClass m_Type;
 		public string m_Name;			//FriendlyName or EffectName
 		public string m_FileName;
 		public int m_Version;

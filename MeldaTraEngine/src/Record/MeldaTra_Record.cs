@@ -18,19 +18,10 @@ namespace MeldaTraEngine.Record
 		}
 		public CRecordProcessID(CGraph graphid, string s)
 		{
-			Int64 graphIdValue;
-			if (graphid == null)
-			{
-				graphIdValue = 0;
-			}
-			else
-			{
-				graphIdValue = graphid.GetID();
-			}
+			m_GraphID = (graphid == null) ? 0 : graphid.GetID();
 			UInt64 v;
 			UInt64.TryParse(s, out v);
 			m_ID = (Int64)v;
-			m_GraphID = graphIdValue;
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool Stop()
@@ -44,7 +35,7 @@ namespace MeldaTraEngine.Record
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsSame(CRecordProcessID id)
 		{
-			return (m_ID == id.m_ID) ? true : false;
+			return m_ID == id.m_ID;
 		}
 	}
 	public enum ERecordFormat
@@ -98,7 +89,7 @@ namespace MeldaTraEngine.Record
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool IsAnyRecording()
 		{
-			return Module1.Record_IsRecording(-1) == 0 ? false : true;
+			return Module1.Record_IsRecording(-1) != 0;
 		}
 	}
 }
