@@ -65,7 +65,7 @@ namespace PritaRio.Scanner
             }
             return str;
         }
-        private static int SortDvbSTRanspondersProc(TransponderInfo x, TransponderInfo y)
+        private static int SortDvbSTranspondersProc(TransponderInfo x, TransponderInfo y)
         {
             int num = (x.m_IsVertPol ? 1 : 0) - (y.m_IsVertPol ? 1 : 0);
             if (num != 0)
